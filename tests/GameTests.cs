@@ -18,6 +18,24 @@ namespace CottageStory.Tests
             Assert.DoesNotContain(next, game.Screen());
         }
 
+        // Skips each paragraph's typing with Enter and goes on with a key, up to the menu.
+        static void ToMenu(Game game)
+        {
+            foreach (string paragraph in new[] { First, Second, Third })
+            {
+                game.WaitFor(paragraph.Substring(0, 3));
+                game.Press("Enter");
+                game.WaitFor(paragraph);
+                game.Press("x");
+            }
+        }
+
+        // The three lines under the last paragraph, which stays intact.
+        static void Menu(Game game, string first, string second, string third)
+        {
+            game.WaitFor(string.Join("\n", Third, first, second, third, ""));
+        }
+
         [Fact]
         public void OpeningTypesEachParagraphAndWaitsForAKey()
         {
@@ -47,6 +65,22 @@ namespace CottageStory.Tests
             Holds(game, "It's a");
             game.Press("x");
             game.WaitFor(Third);
+        }
+
+        [Fact]
+        public void MenuMovesTheMarkerAndStopsAtTheEnds()
+        {
+            using var game = new Game();
+            ToMenu(game);
+            Menu(game, ">stay in bed", " get up", " blank");
+            game.Press("Up", "Down");
+            Menu(game, " stay in bed", ">get up", " blank");
+            game.Press("Down");
+            Menu(game, " stay in bed", " get up", ">blank");
+            game.Press("Down", "Up");
+            Menu(game, " stay in bed", ">get up", " blank");
+            game.Press("Up");
+            Menu(game, ">stay in bed", " get up", " blank");
         }
     }
 }
