@@ -120,7 +120,11 @@ namespace CottageStory
                     }
                 }
             }
-
+            // The filler entries past the actions have none to run.
+            if (selected < options.Length)
+            {
+                options[selected]();
+            }
         }
     }
     

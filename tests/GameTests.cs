@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -10,6 +11,8 @@ namespace CottageStory.Tests
         const string First = "You awaken, the morning light shining through the window behind you as you lay on the bed.";
         const string Second = "The bed, short and simple, is on the left side of the loft that is the second floor of your cottage.";
         const string Third = "It's a basic wooden floor, covering the rear third of the house.";
+        const string BedText = "stay in bed, letting the morning pass you by.";
+        const string AriseText = "get up from the bed, the wooden floor cool under your feet.";
 
         // What should come next has not come a while after the screen is as it is.
         static void Holds(Game game, string next)
@@ -81,6 +84,35 @@ namespace CottageStory.Tests
             Menu(game, " stay in bed", ">get up", " blank");
             game.Press("Up");
             Menu(game, ">stay in bed", " get up", " blank");
+        }
+
+        [Fact]
+        public void EachChoiceRunsItsActionThenAKeyEndsTheGame()
+        {
+            var choices = new[]
+            {
+                (Moves: new string[0], Shown: BedText),
+                (Moves: new[] { "Down" }, Shown: AriseText),
+                (Moves: new[] { "Down", "Down" }, Shown: (string)null),
+            };
+            foreach (var (moves, shown) in choices)
+            {
+                using var game = new Game();
+                ToMenu(game);
+                game.Press(moves);
+                game.Press("Enter");
+                if (shown != null)
+                {
+                    game.WaitFor(shown);
+                }
+                Holds(game, "exit code");
+                game.Press("x");
+                string screen = game.WaitFor("exit code 0");
+                foreach (string text in new[] { BedText, AriseText }.Where(text => text != shown))
+                {
+                    Assert.DoesNotContain(text, screen);
+                }
+            }
         }
     }
 }
