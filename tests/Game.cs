@@ -7,7 +7,8 @@ using Xunit.Sdk;
 
 namespace CottageStory.Tests
 {
-    // Plays the built game in a detached tmux session, as a player in a real terminal does.
+    // Plays the built game in a detached tmux session, as a player in a real terminal does. Each
+    // game has a tmux server of its own, so that one game's end never stops the next one's start.
     class Game : IDisposable
     {
         readonly string session = "game" + Guid.NewGuid().ToString("N");
@@ -50,13 +51,13 @@ namespace CottageStory.Tests
 
         public void Dispose()
         {
-            Tmux("kill-session", "-t", session);
+            Tmux("kill-server");
         }
 
-        static string Tmux(params string[] args)
+        string Tmux(params string[] args)
         {
             var start = new ProcessStartInfo("tmux") { RedirectStandardOutput = true };
-            foreach (string arg in new[] { "-L", "cottagestory-tests" }.Concat(args))
+            foreach (string arg in new[] { "-L", session }.Concat(args))
             {
                 start.ArgumentList.Add(arg);
             }
