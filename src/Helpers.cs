@@ -35,7 +35,7 @@ namespace CottageStory
         {
             // Offset is how many lines up to move before writing. It is nonzero only for the first
             // line of a redraw, and zero for the lines that follow.
-            Console.SetCursorPosition(0, Console.CursorTop - (offset));
+            Console.SetCursorPosition(0, Console.CursorTop - offset);
             // A blank line one short of the buffer width leaves the cursor on the same line on any
             // console, so the next step moves it back to the start of that line.
             Console.Write(new string(' ', Console.BufferWidth - 1));
